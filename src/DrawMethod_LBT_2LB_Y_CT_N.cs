@@ -82,10 +82,10 @@ namespace DrawMethod_LBT_2LB_Y_CT_N
 
                 var p1 = CCreateObject.CreatePline(ref pts[0], pts.Length, true);
                 var p2 = CCreateObject.CreatePline(ref pts2[0], pts2.Length, true);
-                var solids = new UInt64[] { p1, p2 };
+                var profiles = new UInt64[] { p1, p2 };
                 // The two closed plines are only loft profiles and are deleted once the solid
                 // exists.
-                var solid = CCreateObject.LoftSolid(ref solids[0], solids.Length);
+                var solid = CCreateObject.LoftSolid(ref profiles[0], profiles.Length);
                 CCreateObject.ObjectDelete(p1);
                 CCreateObject.ObjectDelete(p2);
                 // Rotation is applied while the solid is still at the origin, before the move, so
